@@ -806,8 +806,8 @@ namespace IoTControlCenter
           S = Simulator2DViewport.GetRobot1Status();
           N = Simulator2DViewport.GetRobot1LastCommandNumber();
 
-          // Line 0 takes the simulator snapshot only when monitoring is on, but line 1 and line 4
-          // always take it.
+          // Lines 0 and 1 take the simulator snapshot only when monitoring is on, but line 4
+          // always takes it.
           if(SendSimMonitoringCheckBox.Checked)
           {
             EquipmentBuffer[n] = Simulator2DViewport.GetFullRobotData(1);
@@ -819,7 +819,10 @@ namespace IoTControlCenter
           S = Simulator2DViewport.GetRobot2Status();
           N =  Simulator2DViewport.GetRobot2LastCommandNumber();
 
-          EquipmentBuffer[n] = Simulator2DViewport.GetFullRobotData(2);
+          if(SendSimMonitoringCheckBox.Checked)
+          {
+            EquipmentBuffer[n] = Simulator2DViewport.GetFullRobotData(2);
+          }
         }
         else
         if (n == 4)
@@ -1557,10 +1560,10 @@ namespace IoTControlCenter
       {
         for(int i = 0; i < EquipmentCount; i++)
         {
-          // Random.Next excludes its upper bound, so every Next(0,1) here is always 0. For
-          // example, Next(0,4096) spans 0 to 4095 and Next(20,70) spans 20 to 69.
-          EquipmentBuffer[i].s = rand.Next(0,1);
-          EquipmentBuffer[i].p = rand.Next(0,1);
+          // Random.Next excludes its upper bound, so Next(0,2) gives 0 or 1. For example,
+          // Next(0,4096) spans 0 to 4095 and Next(20,70) spans 20 to 69.
+          EquipmentBuffer[i].s = rand.Next(0,2);
+          EquipmentBuffer[i].p = rand.Next(0,2);
           EquipmentBuffer[i].c = rand.Next(0,500);
           EquipmentBuffer[i].m1 = rand.Next(0,4096);
           EquipmentBuffer[i].m2 = rand.Next(0,4096);
@@ -1568,7 +1571,7 @@ namespace IoTControlCenter
           EquipmentBuffer[i].m4 = rand.Next(0,4096);
           EquipmentBuffer[i].m5 = rand.Next(0,1023);
           EquipmentBuffer[i].m6 = rand.Next(0,1023);
-          EquipmentBuffer[i].l0 = rand.Next(0,1);
+          EquipmentBuffer[i].l0 = rand.Next(0,2);
           EquipmentBuffer[i].l1 = rand.Next(0,2047);
           EquipmentBuffer[i].l2 = rand.Next(0,2047);
           EquipmentBuffer[i].l3 = rand.Next(0,2047);
@@ -1584,8 +1587,8 @@ namespace IoTControlCenter
           EquipmentBuffer[i].b1 = rand.Next(0,63);
           EquipmentBuffer[i].b2 = rand.Next(0,63);
           EquipmentBuffer[i].b3 = rand.Next(0,63);
-          EquipmentBuffer[i].t = rand.Next(0,1);
-          EquipmentBuffer[i].l = rand.Next(0,1);
+          EquipmentBuffer[i].t = rand.Next(0,2);
+          EquipmentBuffer[i].l = rand.Next(0,2);
 
         }
       }
