@@ -68,7 +68,7 @@ namespace IoTControlCenter
     public void ProcessRobotCommang(int robot, int N, int X, int Y, int G, int T, int V)
     {
       int r = robot - 1;
-      if (r >= 0 && r < RobotCount && N != RobotCommandNumber[r])
+      if (N != RobotCommandNumber[r])
       {
         RobotCommandNumber[r] = N;
         RobotTargetX[r] = X;
