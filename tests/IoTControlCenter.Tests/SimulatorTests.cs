@@ -43,6 +43,24 @@ namespace IoTControlCenter.Tests
     }
 
     [Test]
+    public void CloseBoxHidesTheViewportAndShowOpensItAgain()
+    {
+      StartForm();
+      Form2 simulator = form.Simulator2DViewport;
+      Click("ShowVisualizerButton");
+      Assert.IsTrue(simulator.Visible);
+
+      simulator.Close();
+      Pump(100);
+      Assert.IsFalse(simulator.IsDisposed);
+      Assert.IsFalse(simulator.Visible);
+
+      Click("ShowVisualizerButton");
+      Assert.AreSame(simulator, form.Simulator2DViewport);
+      Assert.IsTrue(simulator.Visible);
+    }
+
+    [Test]
     public void TrafficLightLampsAndSmartCameraPositions()
     {
       StartForm();
