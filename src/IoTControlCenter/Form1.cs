@@ -938,11 +938,12 @@ namespace IoTControlCenter
 
 // request and get response
         httpWebRequest.ContentLength = dataBytes.Length;
+        // The timeout is set before the body is written, so it bounds the connection in
+        // GetRequestStream as well as GetResponse.
+        httpWebRequest.Timeout = 5000;
         Stream requestStream = httpWebRequest.GetRequestStream();
         requestStream.Write(dataBytes, 0, dataBytes.Length);
         requestStream.Close();
-        // The timeout is set after the body has been written, so it bounds GetResponse only.
-        httpWebRequest.Timeout = 5000;
 
           string responseString = "";
           // GetResponse throws WebException for non-success statuses, so those land in the general
@@ -1132,10 +1133,10 @@ namespace IoTControlCenter
 
 // request and get response
         httpWebRequest.ContentLength = dataBytes.Length;
+        httpWebRequest.Timeout = 5000;
         Stream requestStream = httpWebRequest.GetRequestStream();
         requestStream.Write(dataBytes, 0, dataBytes.Length);
         requestStream.Close();
-        httpWebRequest.Timeout = 5000;
 
           string responseString = "";
           HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -36,6 +38,20 @@ namespace IoTControlCenter.Tests
       Click("StartStopThingWorxConnectionButton");
       Pump(1000);
       Assert.AreEqual("ThingWorx connection stoped", LogItems("TWLogListBox").Last());
+
+      // A server whose accept queue is full never takes the connection: the 5 s timeout ends it.
+      using (Socket full = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+      using (Socket queued = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+      {
+        full.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        full.Listen(0);
+        queued.Connect(full.LocalEndPoint);
+        Find<TextBox>("ServerIPTextBox").Text = "127.0.0.1:" + ((IPEndPoint)full.LocalEndPoint).Port.ToString();
+        DateTime start = DateTime.Now;
+        Click("StartStopThingWorxConnectionButton");
+        PumpUntil(() => LogItems("TWLogListBox").Any(l => l.Contains("connection error")), "the connection error");
+        Assert.Less((DateTime.Now - start).TotalSeconds, 20);
+      }
     }
 
     [Test]
