@@ -125,10 +125,10 @@ namespace TTIniFilesModule
                     // order.
                     File.WriteAllText(SIniFilePath, stringBuilder.ToString());
                 }
-                catch
+                catch (Exception e)
                 {
                     SIOCtrl = false;
-                    new IOException("Не удалось сохранить файл настроек " + SIniFilePath);
+                    throw new IOException("Не удалось сохранить файл настроек " + SIniFilePath, e);
                 }
             }
         }

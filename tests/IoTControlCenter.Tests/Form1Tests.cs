@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -36,6 +37,17 @@ namespace IoTControlCenter.Tests
       CollectionAssert.Contains(saved, "SendDataToVuforia=Off");
       CollectionAssert.Contains(saved, "CompetitorTeam=Team 7");
       CollectionAssert.Contains(saved, "VuforiaServerIP=127.0.0.1:9200");
+
+      // A settings file that cannot be written is reported when the form closes.
+      File.Delete(IniPath);
+      Directory.CreateDirectory(IniPath);
+      StartForm();
+      Exception error = null;
+      ThreadExceptionEventHandler handler = (sender, e) => error = e.Exception;
+      Application.ThreadException += handler;
+      form.Close();
+      Application.ThreadException -= handler;
+      Assert.IsInstanceOf<IOException>(error);
     }
 
     [Test]
