@@ -285,9 +285,9 @@ namespace TTIniFilesModule
                 if (KeyValueList[i].Key == aKey)
                 {
                     // NumberStyles.Number allows a sign, a decimal point and thousands separators,
-                    // but not an exponent such as "1E-05". Such a value falls back to
-                    // defaultValue.
-                    if (double.TryParse(KeyValueList[i].Value, NumberStyles.Number, invC, out itmp))
+                    // and AllowExponent reads back what WriteDouble writes in exponent form, such
+                    // as "1E-05".
+                    if (double.TryParse(KeyValueList[i].Value, NumberStyles.Number | NumberStyles.AllowExponent, invC, out itmp))
                     {
                         result = itmp;
                     }
