@@ -907,6 +907,7 @@ namespace IoTControlCenter
 // AppKey and 
       Key = ServerAppKeyTextBox.Text;
       string req = "";
+      HttpWebResponse httpWebResponse = null;
       if(ServerIPHttpProtocolRadioButton.Checked )
       {
         req += HostPrefix;
@@ -948,7 +949,7 @@ namespace IoTControlCenter
           string responseString = "";
           // GetResponse throws WebException for non-success statuses, so those land in the general
           // catch below rather than in the status branches.
-          HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+          httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
           if (httpWebResponse.StatusCode == System.Net.HttpStatusCode.Forbidden)
             { ThingWorxPrintLog( "(404) ThingWorx request processing error");}
           else if (httpWebResponse.StatusCode == System.Net.HttpStatusCode.Unauthorized)
@@ -1090,6 +1091,16 @@ namespace IoTControlCenter
        catch(Exception exp)
        {
          ThingWorxPrintLog("Host "+Host+" connection error> "+exp.Message);
+         // An error status comes with its response in the WebException. That response, or one
+         // whose body failed to read, is closed so that its connection is freed.
+         if (exp is WebException && ((WebException)exp).Response != null)
+         {
+           httpWebResponse = (HttpWebResponse)((WebException)exp).Response;
+         }
+         if (httpWebResponse != null)
+         {
+           httpWebResponse.Close();
+         }
        }
  
     }
@@ -1116,6 +1127,7 @@ namespace IoTControlCenter
       Key = VuforiaAppKeyTextBox.Text;
       // This request is always plain http, whatever the ThingWorx protocol radio buttons say.
       string req = HostPrefix+Host + ThingsPrefix + Thing+ ServicesPrefix + Service + AppKeyPrefix + Key + DataPrefix;
+      HttpWebResponse httpWebResponse = null;
 
       try
       {
@@ -1139,7 +1151,7 @@ namespace IoTControlCenter
         requestStream.Close();
 
           string responseString = "";
-          HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+          httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
           if (httpWebResponse.StatusCode == System.Net.HttpStatusCode.Forbidden)
             {  VuforiaProntLog( "(404) ThingWorx request processing error");}
           else if (httpWebResponse.StatusCode == System.Net.HttpStatusCode.Unauthorized)
@@ -1173,6 +1185,16 @@ namespace IoTControlCenter
        catch(Exception exp)
        {
          VuforiaProntLog("Host "+Host+" connection error> "+exp.Message);
+         // An error status comes with its response in the WebException. That response, or one
+         // whose body failed to read, is closed so that its connection is freed.
+         if (exp is WebException && ((WebException)exp).Response != null)
+         {
+           httpWebResponse = (HttpWebResponse)((WebException)exp).Response;
+         }
+         if (httpWebResponse != null)
+         {
+           httpWebResponse.Close();
+         }
        }
  
     }
