@@ -1360,9 +1360,9 @@ namespace IoTControlCenter
         catch
         {
           //Если возникла ошибка, значит у нас проблема с сетью: отключен шнур, настройками IP и т.п. 
-          string strOutMsg = "RemoteHost lost"; 
-          // Any receive failure, including the socket being closed, is reported as text and the
-          // loop carries on.
+          string strOutMsg = "RemoteHost lost\n"; 
+          // Any receive failure, including the socket being closed, is reported as a line of its
+          // own, so it does not merge with the next frame, and the loop carries on.
           this.Invoke(this.myDelegate, strOutMsg);
         }
       }
