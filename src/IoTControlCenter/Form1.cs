@@ -1390,18 +1390,24 @@ namespace IoTControlCenter
           // sent for repeat blocking.
           UDPSendingBuffer[n] = s;
 
-          // The port comes from the team file. Zero, unparsable or above 65535 falls back to 8888.
-          int port = ConvertStrToIntOrZero(EquipmentParameters[n].port);
+          // The port comes from the team file. Zero, unparsable, missing or above 65535 falls back
+          // to 8888.
+          int port = ConvertStrToIntOrZero(EquipmentParameters[n].port ?? "");
           if(port <= 0 || port > 65535)
           {
             port = RemoteUDPPort;
           }
 
           IPAddress address;
-          // An empty IP sends to loopback.
-          if(EquipmentParameters[n].IP != "")
+          // An empty IP, or none before a team file is applied, sends to loopback. An IP that does
+          // not parse is reported and nothing is sent.
+          if(!String.IsNullOrEmpty(EquipmentParameters[n].IP))
           {
-            address = IPAddress.Parse(EquipmentParameters[n].IP.Trim());
+            if(!IPAddress.TryParse(EquipmentParameters[n].IP.Trim(), out address))
+            {
+              EquipmentsPrintLog("Error occurs for "+n.ToString());
+              return;
+            }
           }
           else
           {
